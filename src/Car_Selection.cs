@@ -51,6 +51,10 @@ public class Car_Selection : MonoBehaviour {
 	void Start () {
 		// A missing "earnig" key reads as 0, so a new player starts with no money.
 		playerMoney = PlayerPrefs.GetInt("earnig");							// Read player Money
+		for(int a = 0; a < obj1.Length; a++) {												// Unlocks every car bought before
+			if(PlayerPrefs.GetInt("unlocked" + a) == 1)
+				obj1[a].GetComponent<Car_Stats>().locked = false;
+		}
 		updatestats();
 
 	}
@@ -96,6 +100,7 @@ public class Car_Selection : MonoBehaviour {
 
 			// Holds only the most recently bought car's index.
 			PlayerPrefs.SetInt("levelcounter",count);										// This saves the index of the bought car
+			PlayerPrefs.SetInt("unlocked" + count, 1);										// This saves the unlock, read back in Start
 			Debug.Log (PlayerPrefs.GetInt("levelcounter"));
 
 			b1.gameObject.SetActive(true);													// This will enable the Select button after you buy the car

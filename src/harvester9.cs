@@ -9,6 +9,7 @@ using UnityEngine;
 public class harvester9 : MonoBehaviour {
     public GameObject levelcompletepopup;
     int counter;
+    bool completed;
 	// Use this for initialization
 	void Start () {
         counter = 0;
@@ -18,8 +19,9 @@ public class harvester9 : MonoBehaviour {
 	void Update () {
 
         Debug.Log(counter);
-        if (counter == 442)
+        if (counter == 442 && !completed)
         {
+            completed = true;
             StartCoroutine(delay());
         }
     }

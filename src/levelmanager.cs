@@ -132,8 +132,10 @@ public class levelmanager : MonoBehaviour
     public void levelnext()
     {
         PlayerPrefs.SetInt("earnig", (PlayerPrefs.GetInt("earnig") + 100));
-        // level_handle is the number of level buttons that UnlockLevels enables.
-        PlayerPrefs.SetInt("level_handle", PlayerPrefs.GetInt("level_handle") + 1);
+        // level_handle is the number of level buttons that UnlockLevels enables. Only the last
+        // unlocked level opens the next one, so a replayed earlier level unlocks nothing.
+        if (PlayerPrefs.GetInt("id") >= PlayerPrefs.GetInt("level_handle"))
+            PlayerPrefs.SetInt("level_handle", PlayerPrefs.GetInt("level_handle") + 1);
         PlayerPrefs.SetInt("id", PlayerPrefs.GetInt("id") + 1);
         // The load finishes after this frame, so the popup and ad lines below still run.
         Application.LoadLevel("Game Play");

@@ -59,6 +59,10 @@ public class LevelTests
         Do("LevelManager MainMenu");
         Assert.True(Shown("Menu"));
 
+        From(2, ("id", 2), ("carid", 1), ("level_handle", 5));
+        Do("LevelManager levelnext");
+        Assert.Equal((5, 3), (Pref("level_handle"), Pref("id")));
+
         From(2, ("id", 10), ("carid", 1));
         Assert.False(Shown("NextLevel"));
     }

@@ -39,6 +39,11 @@ public class SelectionTests
         Assert.True(Shown("InsufficientMoney") && Shown("Lock") && Shown("Buy"));
         Do("Showroom insuamount");
         Assert.False(Shown("InsufficientMoney"));
+
+        Do("Showroom back", "Menu play", "Showroom next_Button");
+        Assert.True(Shown("Car2") && !Shown("Lock") && Shown("Select"));
+        Do("Showroom next_Button");
+        Assert.True(Shown("Lock"));
     }
 
     [Fact]
