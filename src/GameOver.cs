@@ -8,7 +8,7 @@ public class GameOver : MonoBehaviour {
     private int timer;
     public GameObject gameover;
     public bool check;
-    int count;
+    int levelid;
 
 	// Use this for initialization
 	void Start () {
@@ -41,7 +41,7 @@ public class GameOver : MonoBehaviour {
             // With timeScale 0, the scaled WaitForSeconds below never finishes, so check stays
             // true and counting stops.
             Time.timeScale = 0;
-            count = PlayerPrefs.GetInt("id");
+            levelid = PlayerPrefs.GetInt("id");
 
         }
         else
