@@ -49,7 +49,7 @@ public class GameOver : MonoBehaviour {
             Time.timeScale = 1;
         }
         // "00" pads to two digits, and three-digit values print in full.
-        timertext.text = string.Empty + timer.ToString("00");
+        timertext.text = timer.ToString("00");
         yield return new WaitForSeconds(1);
         check = false;
     }
